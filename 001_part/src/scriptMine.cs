@@ -1,0 +1,48 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class scriptMine : MonoBehaviour
+{
+
+	public scriptMine()
+    {
+        // Four laser hits destroy a mine; each hit, the last included, adds 30 to the score.
+        MineLife = 4;
+    }
+
+	public virtual void OnTriggerEnter(Collider other)
+    {
+        
+        // Exploding stops any hit after the fourth from scoring or exploding again.
+        if (((Component)other).gameObject.tag == "RedLasers" && !Exploding)
+        {
+            MineLife--;
+            
+            SceneManager SceneManager = (SceneManager)(object)managerobject.GetComponent(typeof(SceneManager));
+            
+            SceneManager.score += 30;
+
+            
+            if (MineLife <= 0)
+            {
+            Exploding = true;
+            SceneManager.MineKilled();
+            
+            Instantiate(MineExplosion, ((Component)this).transform.position, ((Component)this).transform.rotation);
+            
+            ((Component)this).gameObject.active = false;
+            ((Component)this).transform.position = new Vector3(10000f, 0f, 0f);
+            }
+        }
+    }
+
+	public virtual void Main()
+    {
+    }
+    public Transform MineExplosion = default(Transform);
+
+    public GameObject managerobject = default(GameObject);
+    private int MineLife = 0;
+    private bool Exploding = false;
+}

@@ -1,0 +1,38 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class scriptMineBlastZone : MonoBehaviour
+{
+
+	public virtual void OnTriggerEnter(Collider other)
+    {
+        
+        // A ship entering the zone destroys the linked Mine at once; Exploding limits this to one
+        // kill and one explosion.
+        if (((Component)other).gameObject.tag == "Xwing" && !Exploding)
+        {
+        	
+        	SceneManager SceneManager = (SceneManager)(object)managerobject.GetComponent(typeof(SceneManager));
+        	Exploding = true;
+        	SceneManager.MineKilled();
+        	
+            Instantiate(MineExplosion, ((Component)this).transform.position, ((Component)this).transform.rotation);
+            
+            // The mine is deactivated with its children and moved to 10000 on X.
+            Mine.SetActiveRecursively(false);
+            Mine.transform.position = new Vector3(10000f, 0f, 0f);
+        }
+    }
+
+	public virtual void Main()
+    {
+    }
+    public Transform MineExplosion;
+
+    public GameObject managerobject;
+
+    public GameObject Mine;
+
+    private bool Exploding = false;
+}

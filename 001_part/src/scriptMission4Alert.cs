@@ -1,0 +1,35 @@
+using System;
+using UnityEngine;
+using System.Collections;
+
+[Serializable]
+public class scriptMission4Alert : MonoBehaviour
+{
+	public Font Franklin;
+	public AudioClip r2Start;
+
+	/// <summary>
+	/// Plays the start clip after one second; the alert is removed five seconds after that.
+	/// </summary>
+	public virtual System.Collections.IEnumerator Start()
+    {
+        yield return new WaitForSeconds(1f);
+        AudioSource.PlayClipAtPoint(r2Start, ((Component)this).transform.position);
+        UnityEngine.Object.Destroy(((Component)this).gameObject, 5f);
+    }
+
+	public virtual void OnGUI()
+    {
+        
+        GUI.skin.font = Franklin;
+        GUI.color = Color.yellow;
+        
+        // The label shows only in the first half of each second, so it blinks.
+        if (!(Time.time % 1 >= 0.5f))
+            GUI.Label(new Rect((float)(Screen.width / 2 - 150), Screen.height / 2 - 22.5f, 400f, 45f), "Navigate The Trench!");
+    }
+
+	public virtual void Main()
+    {
+    }
+}

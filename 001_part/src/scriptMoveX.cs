@@ -1,0 +1,34 @@
+using System;
+using UnityEngine;
+using System.Collections;
+
+[Serializable]
+public class scriptMoveX : MonoBehaviour
+{
+    public float Speed = 0;
+    public float Delay = 0;
+
+	public scriptMoveX()
+    {
+        Speed = 30;
+        Delay = 9;
+    }
+
+	public virtual System.Collections.IEnumerator Start()
+    {
+        yield return new WaitForSeconds(Delay);
+    }
+
+	/// <summary>
+	/// Moves along the object's own X axis at Speed units per second; at 30 and 50 fps, 0.6 per
+	/// frame.
+	/// </summary>
+	public virtual void LateUpdate()
+    {
+        ((Component)this).transform.Translate(Speed * Time.deltaTime, 0f, 0f);
+    }
+
+	public virtual void Main()
+    {
+    }
+}
