@@ -91,8 +91,8 @@ void OnTriggerEnter (Collider other) {
 	// Every hit branch calls manager, so managerObject needs a SceneManager.
 	SceneManager manager = null;
 	if (Time.timeScale > 0) {
-	if (scriptXwingOpen.playerAlive) {
 	manager = managerObject.GetComponent<SceneManager>();
+	if (scriptXwingOpen.playerAlive) {
 	if (other.gameObject.tag == "Xwing")
 	if (!exploding) {
 	// A collision with the player sets Life to 0, so it always destroys the fighter.
