@@ -70,14 +70,14 @@ public abstract class Host
 		for (int i = 0; i < Math.Round(seconds / frame); i++) Engine.Frame(frame);
 	}
 
-	/// <summary>A collider with that tag touches the target for a frame, once each time.</summary>
+	/// <summary>A collider with that tag, wide enough for a frame's flight, touches the target for a frame, once each time.</summary>
 	protected static void Hit(Component target, string tag, int times = 1, float frame = 0.25f)
 	{
 		for (int i = 0; i < times; i++)
 		{
 			Vector3 p = target.transform.position;
 			GameObject g = Obj(tag, p.x, p.y, p.z, tag);
-			g.AddComponent<Collider>();
+			g.AddComponent<Collider>().radius = 5;
 			Engine.Frame(frame);
 			g.active = false;
 		}
