@@ -11,7 +11,6 @@ namespace UnityEngine
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 		public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
 		public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
-		public override string ToString() => FormattableString.Invariant($"({x}, {y})");
 	}
 
 	public struct Vector3
@@ -40,8 +39,6 @@ namespace UnityEngine
 			float cos = Dot(from, to) / (from.magnitude * to.magnitude);
 			return MathF.Acos(Math.Clamp(cos, -1f, 1f)) * Mathf.Rad2Deg;
 		}
-
-		public override string ToString() => FormattableString.Invariant($"({x}, {y}, {z})");
 	}
 
 	public struct Quaternion
@@ -178,8 +175,8 @@ namespace UnityEngine
 	{
 		Transform parentTransform;
 		internal readonly List<Transform> children = new List<Transform>();
-		public Vector3 localPosition;
-		public Quaternion localRotation = Quaternion.identity;
+		internal Vector3 localPosition;
+		internal Quaternion localRotation = Quaternion.identity;
 
 		/// <summary>Setting the parent keeps the world position and rotation.</summary>
 		public Transform parent
