@@ -51,9 +51,9 @@ namespace UnityEngine
 			frameCount++;
 			Time.deltaTime = seconds * Time.timeScale;
 			now += Time.deltaTime;
-			foreach (MonoBehaviour b in Behaviours().Where(b => !b.awoken))
+			foreach (MonoBehaviour b in Active<MonoBehaviour>().Where(b => !b.awoken))
 				if (b.gameObject.active) { b.awoken = true; Send(b, "Awake"); }
-			foreach (MonoBehaviour b in Behaviours().Where(b => !b.started))
+			foreach (MonoBehaviour b in Active<MonoBehaviour>().Where(b => !b.started))
 				if (b.gameObject.active) { b.started = true; if (Send(b, "Start") is IEnumerator e) StartCoroutine(b, e); }
 			SendAll("Update");
 			foreach (Routine r in routines.ToList())
@@ -75,14 +75,11 @@ namespace UnityEngine
 			}
 		}
 
-		static List<MonoBehaviour> Behaviours() =>
-			scene.Where(g => g.active).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
-
 		internal static List<T> Active<T>() => scene.Where(g => g.active).SelectMany(g => g.components.OfType<T>()).ToList();
 
 		static void SendAll(string message, params object[] args)
 		{
-			foreach (MonoBehaviour b in Behaviours())
+			foreach (MonoBehaviour b in Active<MonoBehaviour>())
 				if (b.gameObject.active) Send(b, message, args);
 		}
 

@@ -46,7 +46,7 @@ namespace UnityEngine
 		static List<string> drawing = new List<string>();
 		static readonly List<string> presses = new List<string>();
 		static float? slide;
-		static readonly Stack<Vector2> groups = new Stack<Vector2>();
+		static readonly Stack<Vector2> groups = new Stack<Vector2>(new[] { new Vector2(0, 0) });
 
 		/// <summary>The last pass's screen lines.</summary>
 		public static IReadOnlyList<string> Drawn { get; private set; } = new List<string>();
@@ -85,7 +85,7 @@ namespace UnityEngine
 
 		static bool Record(string kind, string caption, Rect r)
 		{
-			Vector2 o = groups.Count > 0 ? groups.Peek() : new Vector2(0, 0);
+			Vector2 o = groups.Peek();
 			return Record(kind, caption, " " + new Rect(r.x + o.x, r.y + o.y, r.width, r.height));
 		}
 
@@ -104,7 +104,7 @@ namespace UnityEngine
 
 		public static void BeginGroup(Rect position)
 		{
-			Vector2 o = groups.Count > 0 ? groups.Peek() : new Vector2(0, 0);
+			Vector2 o = groups.Peek();
 			groups.Push(new Vector2(o.x + position.x, o.y + position.y));
 		}
 
