@@ -7,7 +7,7 @@ using UnityEngine;
 
 public class Ani : MonoBehaviour
 {
-	class Tween { public Transform target; public Vector3 from, by; public float duration, elapsed; }
+	class Tween { public Transform target; public Vector3 from, by; public float duration, start; }
 
 	static Ani mate;
 	readonly List<Tween> tweens = new List<Tween>();
@@ -16,15 +16,15 @@ public class Ani : MonoBehaviour
 
 	public void By(Transform target, float duration, Hashtable props)
 	{
-		tweens.Add(new Tween { target = target, from = target.eulerAngles, by = (Vector3)props["eulerAngles"], duration = duration });
+		tweens.Add(new Tween { target = target, from = target.eulerAngles, by = (Vector3)props["eulerAngles"], duration = duration, start = Time.time });
 	}
 
 	void Update()
 	{
 		foreach (Tween t in tweens.ToArray())
 		{
-			t.elapsed += Time.deltaTime;
-			float done = t.elapsed >= t.duration ? 1 : t.elapsed / t.duration;
+			float elapsed = Time.time - t.start;
+			float done = elapsed >= t.duration ? 1 : elapsed / t.duration;
 			if (t.target) t.target.eulerAngles = t.from + t.by * done;
 			if (done == 1) tweens.Remove(t);
 		}

@@ -170,7 +170,7 @@ public class ShipTests : Host
 	}
 
 	[Fact]
-	public void Swipe_RollsTheShipOnceThroughAFullTurn_NotWhenDead()
+	public void Swipe_RollsTheShipOneTurnAtATime_EachEvenlyOverASecond_NotWhenDead()
 	{
 		scriptXwingOpen ship = Ship();
 		Add<scriptSwipe>();
@@ -183,6 +183,11 @@ public class ShipTests : Host
 		Run(0.5f);
 		Assert.Equal(1, ship.transform.up.y, 0.001f);
 		Assert.Equal(1, Lines("clip Turn"));
+
+		Touch(new Touch { position = new Vector2(600, 600), phase = TouchPhase.Moved, deltaPosition = new Vector2(-60, 0) });
+		Run(0.5f);
+		Assert.False(scriptXwingOpen.RollL);
+		Assert.Equal(180, Euler(ship).z, 0.1f);
 
 		ship.ResetXwing();
 		Touch(new Touch { position = new Vector2(600, 600), phase = TouchPhase.Moved, deltaPosition = new Vector2(60, 0) });
