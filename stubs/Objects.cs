@@ -142,6 +142,9 @@ namespace UnityEngine
 			foreach (Engine.Repeat r in Engine.invokes.Where(r => r.owner == this && r.method == methodName)) r.off = true;
 		}
 
+		/// <summary>Whether a repeating call of that name is waiting.</summary>
+		public bool IsInvoking(string methodName) => Engine.invokes.Any(r => r.owner == this && r.method == methodName && !r.off);
+
 		public static void print(object message) => Console.WriteLine(message);
 	}
 

@@ -140,8 +140,11 @@ public class EnemyTests : Host
 		Hit(wingman, "MineBlastZone");
 		Assert.True(g.active);
 		wingman.isDestructible = true;
+		var other = (scriptWingMan)Object.Instantiate(wingman, new Vector3(0, 0, 500), Quaternion.identity);
 		Hit(wingman, "MineBlastZone");
-		Assert.Equal((false, false, -1000f), (g.active, scriptWingMan.playerAlive, g.transform.position.y));
+		Assert.Equal((false, false, -1000f), (g.active, wingman.playerAlive, g.transform.position.y));
+		Hit(other, "MineBlastZone");
+		Assert.False(other.gameObject.active);
 	}
 
 	[Fact]

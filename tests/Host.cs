@@ -30,7 +30,7 @@ public abstract class Host
 		scriptXwingOpen.AccSensitivity = 90;
 		scriptXwingOpen.TurnRate = 3;
 		scriptXwingOpen.CalibX = -0.7f;
-		scriptXwingOpen.playerAlive = scriptWingMan.playerAlive = true;
+		scriptXwingOpen.playerAlive = true;
 		scriptXwingOpen.RollL = scriptXwingOpen.RollR = false;
 		scriptPauseOptions.ReverseControls = scriptPauseOptions.AccelerControls = scriptPauseOptions.AutoLevel = false;
 		scriptPauseOptions.Stick = true;

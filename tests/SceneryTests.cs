@@ -65,7 +65,7 @@ public class SceneryTests : Host
 		scriptTieAdvancedDead tieAdvanced = Add<scriptTieAdvancedDead>();
 		Add<scriptTieFighterLevel5Intro1>();
 		Run(1f);
-		Assert.Equal((30f, 0f, 4f, 73.5f), (moveX.transform.position.x, movement.transform.position.z, navPoint.transform.position.z, level2Intro.transform.position.z));
+		Assert.Equal((0f, 0f, 4f, 73.5f), (moveX.transform.position.x, movement.transform.position.z, navPoint.transform.position.z, level2Intro.transform.position.z));
 		Assert.Equal(7, Euler(level2Intro).z, 0.01f);
 		Assert.Equal((8f, 8f), (tieAdvanced.transform.position.y, tieAdvanced.transform.position.z));
 		Time.timeScale = 0;
@@ -79,6 +79,7 @@ public class SceneryTests : Host
 		Run(0.25f);
 		Assert.False(tieAdvanced.gameObject.active);
 		Run(3f);
+		Assert.Equal(67.5f, moveX.transform.position.x, 0.01f);
 		Assert.Equal("", Application.loadedLevelName);
 		Run(0.25f);
 		Assert.Equal("Level5", Application.loadedLevelName);

@@ -109,10 +109,10 @@ public class ShipTests : Host
 		if (exit == "death") ship.ResetXwing();
 		if (exit == "run out")
 		{
-			// Each frame of the burn adds one more repeating countdown of its 1000.
-			Run(20f);
+			// One countdown of 1000 seconds, however many frames the burn lasts.
+			Run(999f);
 			Assert.True(ship.Afterburners.active);
-			Run(4f);
+			Run(1f);
 		}
 		AssertBurnUndone(ship, exit == "death" ? 0 : 18);
 		Assert.True(ship.Reticle.active == (exit != "death"));
@@ -205,10 +205,10 @@ public class ShipTests : Host
 		Assert.Equal((4, false, false, false), (SceneManager.lives, scriptXwingOpen.playerAlive, ship.Engines.active, ship.GetComponent<Renderer>().enabled));
 		Assert.Equal((1, 1, true), (Copies("DeathExplosion"), Copies("ExplodedXwing"), ship.audio.mute));
 
-		// Each frame of death adds one more repeating countdown of its 600.
-		Run(14.75f);
+		// One countdown of 600 seconds, however many frames the ship is dead.
+		Run(598.75f);
 		Assert.False(scriptXwingOpen.playerAlive);
-		Run(4f);
+		Run(2f);
 		Assert.Equal((true, 200, 100f, true, false), (scriptXwingOpen.playerAlive, SceneManager.shield, ship.transform.position.y, ship.GetComponent<Renderer>().enabled, ship.audio.mute));
 	}
 
@@ -251,7 +251,7 @@ public class ShipTests : Host
 		Hit(ship, "Asteroid");
 		Assert.True(SceneManager.gameOver);
 		Assert.Equal(500, PlayerPrefs.GetInt("HIGHSCORE"));
-		Run(20f);
+		Run(601f);
 		Assert.Equal(level, Application.loadedLevelName);
 	}
 

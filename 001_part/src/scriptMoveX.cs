@@ -7,6 +7,7 @@ public class scriptMoveX : MonoBehaviour
 {
     public float Speed = 0;
     public float Delay = 0;
+    private bool Begin = false;
 
 	public scriptMoveX()
     {
@@ -17,6 +18,7 @@ public class scriptMoveX : MonoBehaviour
 	public virtual System.Collections.IEnumerator Start()
     {
         yield return new WaitForSeconds(Delay);
+        Begin = true;
     }
 
 	/// <summary>
@@ -25,7 +27,7 @@ public class scriptMoveX : MonoBehaviour
 	/// </summary>
 	public virtual void LateUpdate()
     {
-        ((Component)this).transform.Translate(Speed * Time.deltaTime, 0f, 0f);
+        if (Begin) ((Component)this).transform.Translate(Speed * Time.deltaTime, 0f, 0f);
     }
 
 	public virtual void Main()

@@ -123,8 +123,8 @@ void OnTriggerEnter (Collider other) {
 	SceneManager.ties += 1;
 	manager.ImpFighterKilled();
 	if (Application.loadedLevelName == "Level2")
-	manager.TFKilled();
-	ResetEnemy();}}}}
+	manager.TFKilled();}
+	ResetEnemy();}}}
 
 	// Surface and turbolaser kills score nothing; asteroid kills only add to ties.
 	if (other.gameObject.tag =="DStarSurface")

@@ -10,7 +10,7 @@ public class scriptWingMan : MonoBehaviour {
 	public Transform GraveYard;
 	public float TFshoot = 1.0f;
 	[System.NonSerialized]
-	public static bool playerAlive = true;
+	public bool playerAlive = true;
 
 	public Transform target;
 	public int FireDistance = 75;
@@ -143,8 +143,7 @@ public class scriptWingMan : MonoBehaviour {
 		// renderer.
 		rendOnOff = true;
 		RendKiller();
-		// playerAlive is static, so this also makes every wingman ignore triggers until a Start
-		// sets it back to true.
+		// A dead wingman ignores triggers until its Start sets this back to true.
 		playerAlive = false;
 		gameObject.active = false;
 		XwingTransform.position = GraveYard.position;

@@ -301,7 +301,7 @@ public class scriptXwingOpen : MonoBehaviour
 		
 		if(xwingLaserSocket3 != null && Input.GetKey("space") && Time.time > nextFire3 + fireRate3)
 		{
-			Instantiate(xwinglasers,xwingLaserSocket4.position,xwingLaserSocket4.rotation);
+			Instantiate(xwinglasers,xwingLaserSocket3.position,xwingLaserSocket3.rotation);
 			
 			AudioSource.PlayClipAtPoint (laserSound, xwingLaserSocket3.position);
 			nextFire3 = Time.time;
@@ -309,7 +309,7 @@ public class scriptXwingOpen : MonoBehaviour
 		
 		if(xwingLaserSocket4 != null && Input.GetKey("space") && Time.time > nextFire4 + fireRate4)
 		{
-			Instantiate(xwinglasers,xwingLaserSocket3.position,xwingLaserSocket3.rotation);
+			Instantiate(xwinglasers,xwingLaserSocket4.position,xwingLaserSocket4.rotation);
 			
 			AudioSource.PlayClipAtPoint (laserSound, xwingLaserSocket4.position);
 			nextFire4 = Time.time;
@@ -448,8 +448,8 @@ public class scriptXwingOpen : MonoBehaviour
 			}
 			}			
 
-	if (Burn==true) InvokeRepeating("BurnCount",1,1);			
-	if (playerAlive==false) InvokeRepeating("respawnCount",1.0f,1.0f);		
+	if (Burn==true && !IsInvoking("BurnCount")) InvokeRepeating("BurnCount",1,1);			
+	if (playerAlive==false && !IsInvoking("respawnCount")) InvokeRepeating("respawnCount",1.0f,1.0f);		
 				
 		}
 		
@@ -716,9 +716,9 @@ public class scriptXwingOpen : MonoBehaviour
 		float rot = 0;
 		
 
-		Quaternion rotation = XwingTransform.rotation;
+		Vector3 rotation = XwingTransform.eulerAngles;
 		rotation.z = rot;
-		XwingTransform.rotation = rotation;
+		XwingTransform.eulerAngles = rotation;
 		
 		SetPosZero = false;
 		
