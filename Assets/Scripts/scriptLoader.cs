@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class scriptLoader : MonoBehaviour
@@ -14,10 +13,10 @@ public class scriptLoader : MonoBehaviour
     {
         int i = 0;
         
-        while (i < Extensions.get_length(tbObjects))
+        while (i < tbObjects.Length)
         {
             tbObjects[i].SetActiveRecursively(true);
-            i = ++i;
+            i++;
         }
         yield return new WaitForSeconds(1f);
         Application.LoadLevel("Level1");
