@@ -10,7 +10,7 @@ public class scriptM5Music : MonoBehaviour
 	/// </summary>
 	public virtual void Destroy()
     {
-        UnityEngine.Object.Destroy(((Component)this).gameObject);
+        UnityEngine.Object.Destroy(gameObject);
     }
 
 	public virtual void Main()

@@ -12,7 +12,7 @@ public class scriptMainMenu : MonoBehaviour
 	public scriptMainMenu()
     {
         // Centres a 790 by 325 rect; on a 1280 by 720 screen it starts at 245, 260.
-        windowRect = new Rect(((float)(Screen.width / 2 - 395)), ((float)(Screen.height / 2 - 100)), 790f, 325f);
+        windowRect = new Rect(Screen.width / 2 - 395, Screen.height / 2 - 100, 790f, 325f);
     }
 
 	static scriptMainMenu()
@@ -22,8 +22,6 @@ public class scriptMainMenu : MonoBehaviour
 	public virtual void OnGUI()
     {
         
-        // Always true, so the icon test below shows the Off icon exactly while muted.
-        bool audioAvailable = true;
         
         GUI.skin.font = font;
         
@@ -31,10 +29,10 @@ public class scriptMainMenu : MonoBehaviour
         GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), RAMain);
         
         // Draw Alpha Title
-        if ((bool)logo) GUI.DrawTexture(new Rect(Screen.width / 2 - 226, 15, 453, 139), logo);
+        if (logo) GUI.DrawTexture(new Rect(Screen.width / 2 - 226, 15, 453, 139), logo);
         
         // Sound Icon
-        if (muted == audioAvailable) SoundIcon = SoundIconOff; else
+        if (muted) SoundIcon = SoundIconOff; else
         SoundIcon = SoundIconOn;
         
         // Toggles the global listener volume between 0 and 1; muted is static, so the setting
@@ -62,7 +60,7 @@ public class scriptMainMenu : MonoBehaviour
         GUI.skin.label.alignment = TextAnchor.UpperLeft;
         // Group origin is 350 left of centre and at height / 2.5; on 1280 by 720 that is 290, 288.
         // The rects below are relative to it.
-        GUI.BeginGroup(new Rect(Screen.width / 2 - 350, (Screen.height / (float)2.5f), Screen.width / (float)1, (Screen.height / (float)1.5f)));
+        GUI.BeginGroup(new Rect(Screen.width / 2 - 350, Screen.height / 2.5f, Screen.width, Screen.height / 1.5f));
         
         // The 700 by 200 box frames the four buttons, which span 25 to 675 across and 20 to 160
         // down.
@@ -173,10 +171,10 @@ public class scriptMainMenu : MonoBehaviour
 	/// </summary>
 	public virtual void DoMyWindow(int windowID)
     {
-        GUILayout.Space(((float)25));
+        GUILayout.Space(25);
         GUILayout.BeginHorizontal();
         
-        if (GUILayout.Button("New Game", GUILayout.Height(((float)55)), GUILayout.Width(((float)300))))
+        if (GUILayout.Button("New Game", GUILayout.Height(55), GUILayout.Width(300)))
         {
             
             SceneManager.ties = 0;
@@ -202,7 +200,7 @@ public class scriptMainMenu : MonoBehaviour
             Application.LoadLevel("AlphaSquadronLevel1Intro");
         }
         
-        if (GUILayout.Button("Continue", GUILayout.Height(((float)55)), GUILayout.Width(((float)300))))
+        if (GUILayout.Button("Continue", GUILayout.Height(55), GUILayout.Width(300)))
         {
         	
             SceneManager.ties = 0;
@@ -245,11 +243,11 @@ public class scriptMainMenu : MonoBehaviour
         }
         
         GUILayout.EndHorizontal();
-        GUILayout.Space(((float)25));
+        GUILayout.Space(25);
         GUILayout.BeginHorizontal();
         
         
-        if (GUILayout.Button("Tutorial", GUILayout.Height(((float)55)), GUILayout.Width(((float)300))))
+        if (GUILayout.Button("Tutorial", GUILayout.Height(55), GUILayout.Width(300)))
         {
             AudioSource.PlayClipAtPoint(Click, transform.position);
             SceneManager.shield = 200;
@@ -257,7 +255,7 @@ public class scriptMainMenu : MonoBehaviour
             Application.LoadLevel("AlphaSquadronTutorial"); 
         }
         
-        if (GUILayout.Button("Quit", GUILayout.Height(((float)55)), GUILayout.Width(((float)300))))
+        if (GUILayout.Button("Quit", GUILayout.Height(55), GUILayout.Width(300)))
         {
             AudioSource.PlayClipAtPoint(Click, transform.position);
             Application.Quit();
@@ -269,20 +267,20 @@ public class scriptMainMenu : MonoBehaviour
 	public virtual void Main()
     {
     }
-    public Font font = default(Font);
+    public Font font;
 
-    public Texture2D logo = default(Texture2D);
+    public Texture2D logo;
 
-    public Texture2D RAMain = default(Texture2D);
+    public Texture2D RAMain;
 
-    public Texture2D SoundIconOn = default(Texture2D);
+    public Texture2D SoundIconOn;
 
-    public Texture2D SoundIconOff = default(Texture2D);
+    public Texture2D SoundIconOff;
 
     /// <summary>
     /// Overwritten on every OnGUI call from SoundIconOn or SoundIconOff.
     /// </summary>
-    public Texture2D SoundIcon = default(Texture2D);
+    public Texture2D SoundIcon;
 
     /// <summary>
     /// Static, so the mute state is shared by every menu and survives scene loads.
@@ -290,7 +288,7 @@ public class scriptMainMenu : MonoBehaviour
     [NonSerialized]
     public static bool muted = false;
 
-    public AudioClip Click = default(AudioClip);
-    public GUISkin mySkin = default(GUISkin);
+    public AudioClip Click;
+    public GUISkin mySkin;
     private Rect windowRect = new Rect();
 }

@@ -15,11 +15,11 @@ public class scriptMine : MonoBehaviour
     {
         
         // Exploding stops any hit after the fourth from scoring or exploding again.
-        if (((Component)other).gameObject.tag == "RedLasers" && !Exploding)
+        if (other.gameObject.tag == "RedLasers" && !Exploding)
         {
             MineLife--;
             
-            SceneManager SceneManager = (SceneManager)(object)managerobject.GetComponent(typeof(SceneManager));
+            SceneManager manager = (SceneManager)managerobject.GetComponent(typeof(SceneManager));
             
             SceneManager.score += 30;
 
@@ -27,12 +27,12 @@ public class scriptMine : MonoBehaviour
             if (MineLife <= 0)
             {
             Exploding = true;
-            SceneManager.MineKilled();
+            manager.MineKilled();
             
-            Instantiate(MineExplosion, ((Component)this).transform.position, ((Component)this).transform.rotation);
+            Instantiate(MineExplosion, transform.position, transform.rotation);
             
-            ((Component)this).gameObject.active = false;
-            ((Component)this).transform.position = new Vector3(10000f, 0f, 0f);
+            gameObject.active = false;
+            transform.position = new Vector3(10000f, 0f, 0f);
             }
         }
     }
@@ -40,9 +40,9 @@ public class scriptMine : MonoBehaviour
 	public virtual void Main()
     {
     }
-    public Transform MineExplosion = default(Transform);
+    public Transform MineExplosion;
 
-    public GameObject managerobject = default(GameObject);
+    public GameObject managerobject;
     private int MineLife = 0;
     private bool Exploding = false;
 }

@@ -10,14 +10,14 @@ public class scriptMineBlastZone : MonoBehaviour
         
         // A ship entering the zone destroys the linked Mine at once; Exploding limits this to one
         // kill and one explosion.
-        if (((Component)other).gameObject.tag == "Xwing" && !Exploding)
+        if (other.gameObject.tag == "Xwing" && !Exploding)
         {
         	
-        	SceneManager SceneManager = (SceneManager)(object)managerobject.GetComponent(typeof(SceneManager));
+        	SceneManager manager = (SceneManager)managerobject.GetComponent(typeof(SceneManager));
         	Exploding = true;
-        	SceneManager.MineKilled();
+        	manager.MineKilled();
         	
-            Instantiate(MineExplosion, ((Component)this).transform.position, ((Component)this).transform.rotation);
+            Instantiate(MineExplosion, transform.position, transform.rotation);
             
             // The mine is deactivated with its children and moved to 10000 on X.
             Mine.SetActiveRecursively(false);

@@ -14,8 +14,8 @@ public class scriptMission1Alert : MonoBehaviour
 	public virtual System.Collections.IEnumerator Start()
     {
         yield return new WaitForSeconds(1f);
-        AudioSource.PlayClipAtPoint(r2Start, ((Component)this).transform.position);
-        UnityEngine.Object.Destroy(((Component)this).gameObject, 5f);
+        AudioSource.PlayClipAtPoint(r2Start, transform.position);
+        UnityEngine.Object.Destroy(gameObject, 5f);
     }
 
 	public virtual void OnGUI()
@@ -25,8 +25,8 @@ public class scriptMission1Alert : MonoBehaviour
         GUI.color = Color.yellow;
         
         // The label shows only in the first half of each second, so it blinks.
-        if (!(Time.time % 1 >= 0.5f))
-            GUI.Label(new Rect((float)(Screen.width / 2 - 225), Screen.height / 2 - 22.5f, 500f, 45f), "Destroy The Deflection Towers!");
+        if (Time.time % 1 < 0.5f)
+            GUI.Label(new Rect(Screen.width / 2 - 225, Screen.height / 2 - 22.5f, 500f, 45f), "Destroy The Deflection Towers!");
     }
 
 	public virtual void Main()

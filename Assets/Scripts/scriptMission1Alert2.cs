@@ -14,7 +14,7 @@ public class scriptMission1Alert2 : MonoBehaviour
 	public virtual System.Collections.IEnumerator Start()
     {
         yield return new WaitForSeconds(1f);
-        AudioSource.PlayClipAtPoint(r2Win, ((Component)this).transform.position);
+        AudioSource.PlayClipAtPoint(r2Win, transform.position);
         yield return new WaitForSeconds(5f);
         Application.LoadLevel("Level1Score");
     }
@@ -26,8 +26,8 @@ public class scriptMission1Alert2 : MonoBehaviour
         GUI.color = Color.yellow;
         
         // Drawn only while the fraction of Time.time is below 0.5, giving a one-second blink.
-        if (!(Time.time % 1 >= 0.5f))
-            GUI.Label(new Rect((float)(Screen.width / 2 - 84), Screen.height / 2 - 22.5f, 400f, 45f), "Good Work!");
+        if (Time.time % 1 < 0.5f)
+            GUI.Label(new Rect(Screen.width / 2 - 84, Screen.height / 2 - 22.5f, 400f, 45f), "Good Work!");
     }
 
 	public virtual void Main()

@@ -14,7 +14,7 @@ public class scriptMission3Alert3 : MonoBehaviour
 	public virtual System.Collections.IEnumerator Start()
     {
         yield return new WaitForSeconds(1f);
-        AudioSource.PlayClipAtPoint(r2Fail, ((Component)this).transform.position);
+        AudioSource.PlayClipAtPoint(r2Fail, transform.position);
         yield return new WaitForSeconds(5f);
         Application.LoadLevel("Level3");
     }
@@ -28,8 +28,8 @@ public class scriptMission3Alert3 : MonoBehaviour
         
         // The 67.5 offset puts this label 45 higher than the other alerts; it blinks once per
         // second.
-        if (!(Time.time % 1 >= 0.5f))
-            GUI.Label(new Rect((float)(Screen.width / 2 - 270), Screen.height / 2 - 67.5f, 600f, 45f), "All Ywings Destroyed! Mission Failed!");
+        if (Time.time % 1 < 0.5f)
+            GUI.Label(new Rect(Screen.width / 2 - 270, Screen.height / 2 - 67.5f, 600f, 45f), "All Ywings Destroyed! Mission Failed!");
     }
 
 	public virtual void Main()

@@ -14,9 +14,9 @@ public class scriptMission3Alert4 : MonoBehaviour
 	public virtual System.Collections.IEnumerator Start()
     {
         yield return new WaitForSeconds(1f);
-        AudioSource.PlayClipAtPoint(r2Fail, ((Component)this).transform.position);
+        AudioSource.PlayClipAtPoint(r2Fail, transform.position);
         yield return new WaitForSeconds(5f);
-        UnityEngine.Object.Destroy(((Component)this).gameObject);
+        UnityEngine.Object.Destroy(gameObject);
     }
 
 	public virtual void OnGUI()
@@ -27,8 +27,8 @@ public class scriptMission3Alert4 : MonoBehaviour
         
         // SceneManager.Ywings is read on every draw, so the count follows changes while the alert
         // shows.
-        if (!(Time.time % 1 >= 0.5f))
-            GUI.Label(new Rect((float)(Screen.width / 2 - 205), Screen.height / 2 - 22.5f, 500f, 45f), "Ywing Destroyed! Only " + SceneManager.Ywings + " Left!");
+        if (Time.time % 1 < 0.5f)
+            GUI.Label(new Rect(Screen.width / 2 - 205, Screen.height / 2 - 22.5f, 500f, 45f), "Ywing Destroyed! Only " + SceneManager.Ywings + " Left!");
     }
 
 	public virtual void Main()

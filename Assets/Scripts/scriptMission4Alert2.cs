@@ -14,7 +14,7 @@ public class scriptMission4Alert2 : MonoBehaviour
 	public virtual System.Collections.IEnumerator Start()
     {
         yield return new WaitForSeconds(1f);
-        AudioSource.PlayClipAtPoint(r2Win, ((Component)this).transform.position);
+        AudioSource.PlayClipAtPoint(r2Win, transform.position);
         yield return new WaitForSeconds(5f);
         Application.LoadLevel("Level5Intro");
     }
@@ -26,8 +26,8 @@ public class scriptMission4Alert2 : MonoBehaviour
         GUI.color = Color.yellow;
         
         // Drawn only while the fraction of Time.time is below 0.5, giving a one-second blink.
-        if (!(Time.time % 1 >= 0.5f))
-            GUI.Label(new Rect((float)(Screen.width / 2 - 190), Screen.height / 2 - 22.5f, 500f, 45f), "Watch For Enemy Fighters!");
+        if (Time.time % 1 < 0.5f)
+            GUI.Label(new Rect(Screen.width / 2 - 190, Screen.height / 2 - 22.5f, 500f, 45f), "Watch For Enemy Fighters!");
     }
 
 	public virtual void Main()

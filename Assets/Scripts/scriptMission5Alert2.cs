@@ -15,9 +15,9 @@ public class scriptMission5Alert2 : MonoBehaviour
     {
         yield return new WaitForSeconds(1f);
 
-        AudioSource.PlayClipAtPoint(r2Win, ((Component)this).transform.position);
+        AudioSource.PlayClipAtPoint(r2Win, transform.position);
         
-        UnityEngine.Object.Destroy(((Component)this).gameObject, 5f);
+        UnityEngine.Object.Destroy(gameObject, 5f);
     }
 
 	public virtual void OnGUI()
@@ -27,8 +27,8 @@ public class scriptMission5Alert2 : MonoBehaviour
         GUI.color = Color.yellow;
         
         // Drawn only while the fraction of Time.time is below 0.5, giving a one-second blink.
-        if (!(Time.time % 1 >= 0.5f))
-            GUI.Label(new Rect((float)(Screen.width / 2 - 180), Screen.height / 2 - 22.5f, 500f, 45f), "Proton Torpedoes Armed!");
+        if (Time.time % 1 < 0.5f)
+            GUI.Label(new Rect(Screen.width / 2 - 180, Screen.height / 2 - 22.5f, 500f, 45f), "Proton Torpedoes Armed!");
     }
 
 	public virtual void Main()

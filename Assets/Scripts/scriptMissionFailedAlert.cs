@@ -14,9 +14,9 @@ public class scriptMissionFailedAlert : MonoBehaviour
 	/// </summary>
 	public virtual System.Collections.IEnumerator Start()
     {
-        AudioSource.PlayClipAtPoint(MFailedSound, ((Component)this).transform.position);
+        AudioSource.PlayClipAtPoint(MFailedSound, transform.position);
         yield return new WaitForSeconds(6f);
-        ((Component)this).gameObject.active = false;
+        gameObject.active = false;
         Application.LoadLevel("AssaultRaidersLevel6");
     }
 
@@ -27,8 +27,8 @@ public class scriptMissionFailedAlert : MonoBehaviour
         GUI.color = Color.yellow;
         
         // The label shows only in the first half of each second, so it blinks.
-        if (!(Time.time % 1 >= 0.5f))
-            GUI.Label(new Rect((float)(Screen.width / 2 - 225), Screen.height / 2 - 22.5f, 500f, 45f), "Mission Failed!");
+        if (Time.time % 1 < 0.5f)
+            GUI.Label(new Rect(Screen.width / 2 - 225, Screen.height / 2 - 22.5f, 500f, 45f), "Mission Failed!");
     }
 
 	public virtual void Main()

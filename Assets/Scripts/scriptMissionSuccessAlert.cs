@@ -14,9 +14,9 @@ public class scriptMissionSuccessAlert : MonoBehaviour
 	/// </summary>
 	public virtual System.Collections.IEnumerator Start()
     {
-        AudioSource.PlayClipAtPoint(ObjAchieved, ((Component)this).transform.position);
+        AudioSource.PlayClipAtPoint(ObjAchieved, transform.position);
         yield return new WaitForSeconds(4f);
-        ((Component)this).gameObject.active = false;
+        gameObject.active = false;
         
         SceneManager.Level6Win();
     }
@@ -28,8 +28,8 @@ public class scriptMissionSuccessAlert : MonoBehaviour
         GUI.color = Color.yellow;
         
         // The label shows only in the first half of each second, so it blinks.
-        if (!(Time.time % 1 >= 0.5f))
-            GUI.Label(new Rect((float)(Screen.width / 2 - 225), Screen.height / 2 - 22.5f, 500f, 45f), "Mission Successful!");
+        if (Time.time % 1 < 0.5f)
+            GUI.Label(new Rect(Screen.width / 2 - 225, Screen.height / 2 - 22.5f, 500f, 45f), "Mission Successful!");
     }
 
 	public virtual void Main()

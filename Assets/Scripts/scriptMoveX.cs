@@ -27,7 +27,7 @@ public class scriptMoveX : MonoBehaviour
 	/// </summary>
 	public virtual void LateUpdate()
     {
-        if (Begin) ((Component)this).transform.Translate(Speed * Time.deltaTime, 0f, 0f);
+        if (Begin) transform.Translate(Speed * Time.deltaTime, 0f, 0f);
     }
 
 	public virtual void Main()

@@ -12,11 +12,10 @@ public AudioClip Click;
 
 void Start(){
 
-bool on = true;
 gui = (GUITexture)GetComponent(typeof(GUITexture));
 
 // Applies the mute setting chosen in the main menu.
-if (scriptMainMenu.muted == on){
+if (scriptMainMenu.muted == true){
 AudioListener.volume = 0;
 
 }

@@ -38,11 +38,10 @@ windowRect = GUILayout.Window (0, windowRect, DoMyWindow, "");
 
 void DoMyWindow (int windowID){
 
-bool bools = true;
 
 
 // Picks the icon from the current mute state on every redraw.
-if (scriptMainMenu.muted == bools){
+if (scriptMainMenu.muted == true){
 SoundIcon = SoundIconOff;
 }else{
 SoundIcon = SoundIconOn;

@@ -89,7 +89,6 @@ if(AccelerControls == true && Stick == true){
 
 void DoMyWindow (int windowID){
 
- bool on = true;
  
   GUILayout.Space(10);
  
@@ -141,7 +140,7 @@ GUILayout.Space(25);
  
 // Each branch closes the row opened above and opens one for its slider. It then copies the value
 // into scriptXwingOpen on every redraw.
-if (AccelerControls == on){
+if (AccelerControls == true){
 
 
 GUILayout.Label ("Accelerometer Sensitivity" , GUILayout.Height (35));

@@ -17,11 +17,10 @@ void OnTriggerEnter(Collider other) {
 
 
 
-float time = Time.timeScale;
 
 
 // Hits while paused are ignored.
-if (time > 0) {
+if (Time.timeScale > 0) {
 
 if(other.gameObject.tag == "RedLasers"){
 

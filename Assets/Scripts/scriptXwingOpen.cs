@@ -122,16 +122,15 @@ public class scriptXwingOpen : MonoBehaviour
 
     public virtual    void  Start (){
 		
-		bool isTrue = true;
 		
 		SceneManager smScript = managerObject.GetComponent(typeof(SceneManager)) as SceneManager;
 
-		rendz = (gameObject).gameObject.GetComponentsInChildren(typeof(Renderer));
+		rendz = gameObject.GetComponentsInChildren(typeof(Renderer));
 		
 		playerAlive = true;
 		
 		//If the controller preferences say, turn on the accelerometer and remove the control stick and it's related text.
-		if(scriptPauseOptions.AccelerControls == isTrue){
+		if(scriptPauseOptions.AccelerControls == true){
 				
 			// In tilt mode the on-screen stick and its label are hidden. CStickText may be
 			// unassigned.
@@ -152,7 +151,6 @@ public class scriptXwingOpen : MonoBehaviour
 		
 		float xx = 0;
 		float yy = 0;
-		bool isTrue = true;
 		
 		
 		
@@ -163,7 +161,7 @@ public class scriptXwingOpen : MonoBehaviour
 		float currentRotationAngleX = XwingTransform.rotation.eulerAngles.x;
 		
 
-		if(scriptPauseOptions.AutoLevel == isTrue)
+		if(scriptPauseOptions.AutoLevel == true)
 		currentRotationAngleX=0;
 		
 		degrees = XwingTransform.rotation.eulerAngles.z;
@@ -554,14 +552,13 @@ public class scriptXwingOpen : MonoBehaviour
 	public virtual void  ResetXwing ()
 	{
 		
-		bool isTrue = true;
 		
 		// The burn cancel and the explosion only happen when deathexp is assigned. Hiding the ship
 		// and marking it dead always happen.
 		if (deathexp != null)
 		{
 		
-		if(Burn == isTrue){
+		if(Burn == true){
 			
 			CancelInvoke("BurnCount");
 		
@@ -596,14 +593,13 @@ public class scriptXwingOpen : MonoBehaviour
 	public virtual void  ResetXwing2 ()
 	{
 		
-		bool isTrue = true;
 		
 		// Same as ResetXwing, but the OCStarfighter object is spawned in place of the explosion
 		// and wreck.
 		if (OCStarfighter != null)
 		{
 		
-		if(Burn == isTrue){
+		if(Burn == true){
 			
 			CancelInvoke("BurnCount");
 		
@@ -713,11 +709,10 @@ public class scriptXwingOpen : MonoBehaviour
 	
 	public virtual void  SetPosZero1 (){ 
 		
-		float rot = 0;
 		
 
 		Vector3 rotation = XwingTransform.eulerAngles;
-		rotation.z = rot;
+		rotation.z = 0;
 		XwingTransform.eulerAngles = rotation;
 		
 		SetPosZero = false;
