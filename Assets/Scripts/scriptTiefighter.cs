@@ -71,11 +71,11 @@ void Update () {
 		TetherMe();
 		if (target && Time.timeScale >0)
 		if (Vector3.Distance (TFTransform.position, target.position) < FireDistance) {		
-			Vector3 TipFinder1 = target.position - TFTransform.position;
-			var Tf1v = TFTransform.forward;
-			float Diffobj = Vector3.Angle (TipFinder1, Tf1v);
+			Vector3 targetDir = target.position - TFTransform.position;
+			var forward = TFTransform.forward;
+			float angle = Vector3.Angle (targetDir, forward);
 
-			if (Diffobj < FireAngle)
+			if (angle < FireAngle)
 			if (Random.Range (0f,100f) <= TFshoot) {
 				Instantiate(TieFighterLasers, TieFighterLaserSocket1.position, TieFighterLaserSocket1.rotation);
 				Instantiate(TieFighterLasers2, TieFighterLaserSocket1.position, TieFighterLaserSocket1.rotation);
@@ -202,13 +202,13 @@ void FindPlayer(){
 scriptSeekSteer MoveScript = Me.GetComponent<scriptSeekSteer>();
 
 // waypointCount is the index into waypoints and has to start at 0, which Start sets.
-foreach (Transform waypoints in MoveScript.waypoints)
+foreach (Transform waypoint in MoveScript.waypoints)
 	{
-	print (waypoints);
+	print (waypoint);
 	print (waypointCount);
 	GameObject Finder = GameObject.Find ("XwingFinder");
 	scriptXwingFinder ScriptFinder = Finder.GetComponent<scriptXwingFinder>();
-	if (waypoints == ScriptFinder.xwing.transform)
+	if (waypoint == ScriptFinder.xwing.transform)
 	{
 		print ("changed");
 		MoveScript.waypoints[waypointCount] = target;
