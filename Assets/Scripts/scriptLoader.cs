@@ -25,8 +25,4 @@ public class scriptLoader : MonoBehaviour
 	public virtual void Update()
     {
     }
-
-	public virtual void Main()
-    {
-    }
 }

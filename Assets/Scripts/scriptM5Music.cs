@@ -12,8 +12,4 @@ public class scriptM5Music : MonoBehaviour
     {
         UnityEngine.Object.Destroy(gameObject);
     }
-
-	public virtual void Main()
-    {
-    }
 }

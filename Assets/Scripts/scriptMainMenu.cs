@@ -15,10 +15,6 @@ public class scriptMainMenu : MonoBehaviour
         windowRect = new Rect(Screen.width / 2 - 395, Screen.height / 2 - 100, 790f, 325f);
     }
 
-	static scriptMainMenu()
-    {
-    }
-
 	public virtual void OnGUI()
     {
         
@@ -264,9 +260,6 @@ public class scriptMainMenu : MonoBehaviour
         GUILayout.EndHorizontal();
     }
 
-	public virtual void Main()
-    {
-    }
     public Font font;
 
     public Texture2D logo;

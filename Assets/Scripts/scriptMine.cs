@@ -37,9 +37,6 @@ public class scriptMine : MonoBehaviour
         }
     }
 
-	public virtual void Main()
-    {
-    }
     public Transform MineExplosion;
 
     public GameObject managerobject;

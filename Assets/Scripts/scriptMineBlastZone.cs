@@ -25,9 +25,6 @@ public class scriptMineBlastZone : MonoBehaviour
         }
     }
 
-	public virtual void Main()
-    {
-    }
     public Transform MineExplosion;
 
     public GameObject managerobject;

@@ -28,8 +28,4 @@ public class scriptMission1Alert : MonoBehaviour
         if (Time.time % 1 < 0.5f)
             GUI.Label(new Rect(Screen.width / 2 - 225, Screen.height / 2 - 22.5f, 500f, 45f), "Destroy The Deflection Towers!");
     }
-
-	public virtual void Main()
-    {
-    }
 }

@@ -28,8 +28,4 @@ public class scriptMission2Alert : MonoBehaviour
         if (Time.time % 1 < 0.5f)
             GUI.Label(new Rect(Screen.width / 2 - 175, Screen.height / 2 - 22.5f, 400f, 45f), "Destroy The Tie Fighters!");
     }
-
-	public virtual void Main()
-    {
-    }
 }

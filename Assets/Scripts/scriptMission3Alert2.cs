@@ -29,8 +29,4 @@ public class scriptMission3Alert2 : MonoBehaviour
         if (Time.time % 1 < 0.5f)
             GUI.Label(new Rect(Screen.width / 2 - 84, Screen.height / 2 - 22.5f, 400f, 45f), "Good Work!");
     }
-
-	public virtual void Main()
-    {
-    }
 }

@@ -31,8 +31,4 @@ public class scriptMission3Alert3 : MonoBehaviour
         if (Time.time % 1 < 0.5f)
             GUI.Label(new Rect(Screen.width / 2 - 270, Screen.height / 2 - 67.5f, 600f, 45f), "All Ywings Destroyed! Mission Failed!");
     }
-
-	public virtual void Main()
-    {
-    }
 }

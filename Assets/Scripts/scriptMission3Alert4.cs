@@ -30,8 +30,4 @@ public class scriptMission3Alert4 : MonoBehaviour
         if (Time.time % 1 < 0.5f)
             GUI.Label(new Rect(Screen.width / 2 - 205, Screen.height / 2 - 22.5f, 500f, 45f), "Ywing Destroyed! Only " + SceneManager.Ywings + " Left!");
     }
-
-	public virtual void Main()
-    {
-    }
 }

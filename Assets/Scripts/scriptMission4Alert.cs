@@ -28,8 +28,4 @@ public class scriptMission4Alert : MonoBehaviour
         if (Time.time % 1 < 0.5f)
             GUI.Label(new Rect(Screen.width / 2 - 150, Screen.height / 2 - 22.5f, 400f, 45f), "Navigate The Trench!");
     }
-
-	public virtual void Main()
-    {
-    }
 }

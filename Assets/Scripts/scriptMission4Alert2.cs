@@ -29,8 +29,4 @@ public class scriptMission4Alert2 : MonoBehaviour
         if (Time.time % 1 < 0.5f)
             GUI.Label(new Rect(Screen.width / 2 - 190, Screen.height / 2 - 22.5f, 500f, 45f), "Watch For Enemy Fighters!");
     }
-
-	public virtual void Main()
-    {
-    }
 }

@@ -28,8 +28,4 @@ public class scriptMission5Alert : MonoBehaviour
         if (Time.time % 1 < 0.5f)
             GUI.Label(new Rect(Screen.width / 2 - 254, Screen.height / 2 - 22.5f, 600f, 45f), "Launch Torpedoes Into Exhaust Port!");
     }
-
-	public virtual void Main()
-    {
-    }
 }

@@ -30,8 +30,4 @@ public class scriptMission5Alert2 : MonoBehaviour
         if (Time.time % 1 < 0.5f)
             GUI.Label(new Rect(Screen.width / 2 - 180, Screen.height / 2 - 22.5f, 500f, 45f), "Proton Torpedoes Armed!");
     }
-
-	public virtual void Main()
-    {
-    }
 }

@@ -30,8 +30,4 @@ public class scriptMissionFailedAlert : MonoBehaviour
         if (Time.time % 1 < 0.5f)
             GUI.Label(new Rect(Screen.width / 2 - 225, Screen.height / 2 - 22.5f, 500f, 45f), "Mission Failed!");
     }
-
-	public virtual void Main()
-    {
-    }
 }

@@ -31,8 +31,4 @@ public class scriptMissionSuccessAlert : MonoBehaviour
         if (Time.time % 1 < 0.5f)
             GUI.Label(new Rect(Screen.width / 2 - 225, Screen.height / 2 - 22.5f, 500f, 45f), "Mission Successful!");
     }
-
-	public virtual void Main()
-    {
-    }
 }

@@ -29,8 +29,4 @@ public class scriptMoveX : MonoBehaviour
     {
         if (Begin) transform.Translate(Speed * Time.deltaTime, 0f, 0f);
     }
-
-	public virtual void Main()
-    {
-    }
 }
