@@ -11,7 +11,7 @@ public class scriptMission2Alert2 : MonoBehaviour
 	/// <summary>
 	/// One second in, the win clip plays; five seconds later the Level2Score scene loads.
 	/// </summary>
-	public virtual System.Collections.IEnumerator Start()
+	public virtual IEnumerator Start()
     {
         yield return new WaitForSeconds(1f);
         AudioSource.PlayClipAtPoint(r2Win, transform.position);

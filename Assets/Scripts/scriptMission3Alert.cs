@@ -11,11 +11,11 @@ public class scriptMission3Alert : MonoBehaviour
 	/// <summary>
 	/// Plays the start clip after one second; the alert is removed five seconds after that.
 	/// </summary>
-	public virtual System.Collections.IEnumerator Start()
+	public virtual IEnumerator Start()
     {
         yield return new WaitForSeconds(1f);
         AudioSource.PlayClipAtPoint(r2Start, transform.position);
-        UnityEngine.Object.Destroy(gameObject, 5f);
+        Destroy(gameObject, 5f);
     }
 
 	public virtual void OnGUI()

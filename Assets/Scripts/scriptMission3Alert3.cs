@@ -11,7 +11,7 @@ public class scriptMission3Alert3 : MonoBehaviour
 	/// <summary>
 	/// After the fail clip and five more seconds, Level3 is loaded again so the mission restarts.
 	/// </summary>
-	public virtual System.Collections.IEnumerator Start()
+	public virtual IEnumerator Start()
     {
         yield return new WaitForSeconds(1f);
         AudioSource.PlayClipAtPoint(r2Fail, transform.position);

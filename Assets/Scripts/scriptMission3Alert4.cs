@@ -11,12 +11,12 @@ public class scriptMission3Alert4 : MonoBehaviour
 	/// <summary>
 	/// Removes itself about six seconds after starting and loads no scene.
 	/// </summary>
-	public virtual System.Collections.IEnumerator Start()
+	public virtual IEnumerator Start()
     {
         yield return new WaitForSeconds(1f);
         AudioSource.PlayClipAtPoint(r2Fail, transform.position);
         yield return new WaitForSeconds(5f);
-        UnityEngine.Object.Destroy(gameObject);
+        Destroy(gameObject);
     }
 
 	public virtual void OnGUI()

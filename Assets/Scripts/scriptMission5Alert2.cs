@@ -11,13 +11,13 @@ public class scriptMission5Alert2 : MonoBehaviour
 	/// <summary>
 	/// Plays the win clip after one second and removes itself five seconds later, loading no scene.
 	/// </summary>
-	public virtual System.Collections.IEnumerator Start()
+	public virtual IEnumerator Start()
     {
         yield return new WaitForSeconds(1f);
 
         AudioSource.PlayClipAtPoint(r2Win, transform.position);
         
-        UnityEngine.Object.Destroy(gameObject, 5f);
+        Destroy(gameObject, 5f);
     }
 
 	public virtual void OnGUI()

@@ -12,7 +12,7 @@ public class scriptMissionFailedAlert : MonoBehaviour
 	/// The clip plays at once with no wait; six seconds later the object is deactivated and
 	/// AssaultRaidersLevel6 loads.
 	/// </summary>
-	public virtual System.Collections.IEnumerator Start()
+	public virtual IEnumerator Start()
     {
         AudioSource.PlayClipAtPoint(MFailedSound, transform.position);
         yield return new WaitForSeconds(6f);

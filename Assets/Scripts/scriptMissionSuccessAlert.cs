@@ -12,7 +12,7 @@ public class scriptMissionSuccessAlert : MonoBehaviour
 	/// The clip plays at once; after four seconds the object is deactivated, then
 	/// SceneManager.Level6Win runs.
 	/// </summary>
-	public virtual System.Collections.IEnumerator Start()
+	public virtual IEnumerator Start()
     {
         AudioSource.PlayClipAtPoint(ObjAchieved, transform.position);
         yield return new WaitForSeconds(4f);

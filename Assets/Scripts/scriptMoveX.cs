@@ -15,7 +15,7 @@ public class scriptMoveX : MonoBehaviour
         Delay = 9;
     }
 
-	public virtual System.Collections.IEnumerator Start()
+	public virtual IEnumerator Start()
     {
         yield return new WaitForSeconds(Delay);
         Begin = true;
